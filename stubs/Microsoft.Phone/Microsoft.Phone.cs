@@ -35,10 +35,10 @@ namespace Microsoft.Phone.Controls
             }
             catch (Exception exception)
             {
-                NavigationFailed?.Invoke(this, new NavigationFailedEventArgs(exception, source));
+                NavigationFailed?.Invoke(this, new NavigationFailedEventArgs(exception));
                 return;
             }
-            Navigated?.Invoke(this, new NavigationEventArgs(Content, source));
+            Navigated?.Invoke(this, new NavigationEventArgs());
         }
     }
 }

@@ -111,9 +111,6 @@ namespace System.Windows
 
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
-        public Exception ExceptionObject { get; set; }
-
-        public bool Handled { get; set; }
     }
 
     public class RoutedEventArgs : EventArgs
@@ -185,28 +182,16 @@ namespace System.Windows.Navigation
 {
     public class NavigationEventArgs : EventArgs
     {
-        public NavigationEventArgs(object content, Uri uri)
-        {
-            Content = content;
-            Uri = uri;
-        }
-
-        public object Content { get; }
-
-        public Uri Uri { get; }
     }
 
     public class NavigationFailedEventArgs : EventArgs
     {
-        public NavigationFailedEventArgs(Exception exception, Uri uri)
+        public NavigationFailedEventArgs(Exception exception)
         {
             Exception = exception;
-            Uri = uri;
         }
 
         public Exception Exception { get; }
-
-        public Uri Uri { get; }
     }
 
     public delegate void NavigatedEventHandler(object sender, NavigationEventArgs e);
