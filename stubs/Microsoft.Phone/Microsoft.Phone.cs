@@ -3,7 +3,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
-using System.Xml.Linq;
 
 namespace Microsoft.Phone.Controls
 {
@@ -28,9 +27,8 @@ namespace Microsoft.Phone.Controls
             try
             {
                 var app = Application.Current.GetType().Assembly;
-                var markup = app.GetManifestResourceStream(source.OriginalString.TrimStart('/'))
-                    ?? throw new ArgumentException("No page at " + source);
-                var page = (string)XDocument.Load(markup).Root.Attribute(Application.Xaml + "Class");
+                var markup = Application.ReadMarkup(app, source.OriginalString.TrimStart('/'));
+                var page = (string)markup.Attribute(Application.Xaml + "Class");
                 Content = Activator.CreateInstance(app.GetType(page, true));
             }
             catch (Exception exception)

@@ -34,12 +34,18 @@ namespace System.Windows
         public static void LoadComponent(object component, Uri resourceLocator)
         {
             var parts = resourceLocator.OriginalString.TrimStart('/').Split(";component/");
-            var markup = Assembly.Load(parts[0]).GetManifestResourceStream(parts[1])
-                ?? throw new ArgumentException("No markup at " + resourceLocator);
-            var root = XDocument.Load(markup).Root;
+            var root = ReadMarkup(Assembly.Load(parts[0]), parts[1]);
             SetAttributes(component, root, component);
             foreach (var child in root.Elements())
                 Build(component, child);
+        }
+
+        // The root element of the markup file that the assembly ships under that name.
+        internal static XElement ReadMarkup(Assembly assembly, string file)
+        {
+            var markup = assembly.GetManifestResourceStream(file)
+                ?? throw new ArgumentException("No markup at " + file);
+            return XDocument.Load(markup).Root;
         }
 
         // Creates each element whose type the stand-in has; the rest (property elements such as
