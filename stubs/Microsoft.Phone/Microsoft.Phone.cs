@@ -28,8 +28,8 @@ namespace Microsoft.Phone.Controls
             {
                 var app = Application.Current.GetType().Assembly;
                 var markup = Application.ReadMarkup(app, source.OriginalString.TrimStart('/'));
-                var page = (string)markup.Attribute(Application.Xaml + "Class");
-                Content = Activator.CreateInstance(app.GetType(page, true));
+                var pageClass = (string)markup.Attribute(Application.Xaml + "Class");
+                Content = Activator.CreateInstance(app.GetType(pageClass, true));
             }
             catch (Exception exception)
             {

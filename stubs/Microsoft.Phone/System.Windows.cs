@@ -89,17 +89,17 @@ namespace System.Windows
                     || name.Contains('.') || attribute.Value.StartsWith("{"))
                     continue;
                 var property = target.GetType().GetProperty(name);
-                var handled = target.GetType().GetEvent(name);
+                var eventInfo = target.GetType().GetEvent(name);
                 if (property != null && property.CanWrite)
                 {
                     property.SetValue(target, property.PropertyType == typeof(object)
                         ? attribute.Value : Convert.ChangeType(attribute.Value, property.PropertyType));
                 }
-                else if (handled != null)
+                else if (eventInfo != null)
                 {
                     var method = component.GetType().GetMethod(attribute.Value,
                         BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                    handled.AddEventHandler(target, Delegate.CreateDelegate(handled.EventHandlerType, component, method));
+                    eventInfo.AddEventHandler(target, Delegate.CreateDelegate(eventInfo.EventHandlerType, component, method));
                 }
             }
         }
